@@ -1,0 +1,49 @@
+namespace BlockMania.Global
+{
+    /// <summary>
+    /// Sizes and places of the layout, in pixels; the field is 10×20 tiles of 45×35 px.
+    /// </summary>
+    internal static class GlobalData
+    {
+        internal const string WINDOW_TITLE = "BlockMania";
+
+        internal const int PANEL_WIDTH = 995;
+        internal const int PANEL_HEIGHT = 780;
+        /// <summary>
+        /// 20 px of room is added around the panel for the window frame.
+        /// </summary>
+        internal const int WINDOW_WIDTH = PANEL_WIDTH + 20;
+        internal const int WINDOW_HEIGHT = PANEL_HEIGHT + 20;
+
+        internal const int ROW_COUNT = 20;
+        internal const int COL_COUNT = 10;
+        internal const int COL_MIN = 0;
+        internal const int COL_MAX = COL_COUNT - 1;
+        internal const int ROW_MIN = 0;
+        internal const int ROW_MAX = ROW_COUNT - 1;
+
+        internal const int TILE_WIDTH = 45;
+        internal const int TILE_HEIGHT = 35;
+
+        internal const int GAME_FIELD_WIDTH = (COL_COUNT * TILE_WIDTH);     //  450px
+        internal const int GAME_FIELD_HEIGHT = (ROW_COUNT * TILE_HEIGHT);   //  700px
+        internal const int GAME_FIELD_LOCATION_X = 25;
+        internal const int GAME_FIELD_LOCATION_Y = 30;
+        internal const int GAME_FIELD_BORDER_WIDTH = 2;
+
+        internal const int PREVIEW_TILE_WIDTH = 35;
+        internal const int PREVIEW_TILE_HEIGHT = 25;
+        internal const int PREVIEW_FIELD_WIDTH  = PREVIEW_TILE_WIDTH  * 5;  //  175px;
+        internal const int PREVIEW_FIELD_HEIGHT = PREVIEW_TILE_HEIGHT * 4;  //  100px;
+        internal const int PREVIEW_FIELD_LOCATION_X = 605;
+        internal const int PREVIEW_FIELD_LOCATION_Y = 110;
+
+        internal const int SCORE_LOCATION_X = 575;
+        internal const int SCORE_LOCATION_Y = 270;
+
+        /// <summary>
+        /// Not read by ScoreManager, which writes 10 directly in its level-up check.
+        /// </summary>
+        internal const int LEVEL_UP_THRESHOLD = 10;
+    }
+}
