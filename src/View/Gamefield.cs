@@ -27,8 +27,10 @@ namespace BlockMania.View
 
         internal static void Reset()
         {
-            // A new array clears the whole field. Every cell starts as 0, meaning empty.
+            // A new array clears the whole field. Every cell starts as 0, meaning empty. A block
+            // still falling from an earlier game goes too.
             grid = new int[20, 10];
+            block = null;
         }
 
         internal static Block GetBlock() => block;
