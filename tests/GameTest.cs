@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using BlockMania;
 using BlockMania.GeneralStates.Screen_02_Play;
 using BlockMania.GeneralStates.Screen_03_Settings;
 using BlockMania.Global;
@@ -38,7 +37,7 @@ namespace BlockMania.Tests
     /// Starts the program once, as the form's Shown event does, then stops the game loop timer so
     /// that the tests give the ticks themselves. FontManager frees the memory of its font once
     /// loaded, so loading it again in one process is not safe. Each test begins on the home
-    /// screen with the default settings and no settings file.
+    /// screen with the default settings, no settings file and a high score of 0.
     /// </summary>
     public abstract class GameTest : IDisposable
     {

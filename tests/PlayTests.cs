@@ -86,7 +86,7 @@ namespace BlockMania.Tests
             Gamefield.grid[4, 9] = 5;
             Tap(Keys.Down);
             Assert.Equal(1, Gamefield.grid[3, 9]);
-            Assert.Equal(0, Gamefield.grid[4, 9] - 5);
+            Assert.Equal(5, Gamefield.grid[4, 9]);
         }
 
         [Fact]
