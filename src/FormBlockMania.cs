@@ -45,10 +45,10 @@ namespace BlockMania
         {
             Text = "BlockMania";
             BackColor = GlobalColors.WINDOW_COLOR;
-            // The client area has to be at least 1015x800 so that 50-point text fits. MinimumSize
-            // keeps the user from shrinking the window below that.
+            // The client area has to be at least 1015x800 so that 50-point text fits. MinimumSize,
+            // that client size plus the borders, keeps the user from shrinking the window below that.
             ClientSize = new Size(1015, 800); // This is the minimum size to use 50 points chars in textSize.
-            MinimumSize = new Size(1015, 800);
+            MinimumSize = SizeFromClientSize(new Size(1015, 800));
             // With scaling turned off, the pixel coordinates used for drawing stay valid whatever
             // the system DPI.
             AutoScaleMode = AutoScaleMode.None;

@@ -35,9 +35,9 @@ namespace BlockMania.Tests
 
     /// <summary>
     /// Starts the program once, as the form's Shown event does, then stops the game loop timer so
-    /// that the tests give the ticks themselves. FontManager frees the memory of its font once
-    /// loaded, so loading it again in one process is not safe. Each test begins on the home
-    /// screen with the default settings, no settings file and a high score of 0.
+    /// that the tests give the ticks themselves. Like the program, a test process loads its font
+    /// once. Each test begins on the home screen with the default settings, no settings file
+    /// and a high score of 0.
     /// </summary>
     public abstract class GameTest : IDisposable
     {
@@ -127,8 +127,8 @@ namespace BlockMania.Tests
         protected static Color PixelAt(int x, int y) => GlobalCanvas.picture.GetPixel(x, y);
 
         /// <summary>
-        /// FontManager frees its font's memory once loaded, so that under Mono a text in one of
-        /// its sizes may come out empty; a test of texts asks only that some are drawn.
+        /// Under Mono's libgdiplus a text in the program's font now and then comes out empty, so a
+        /// test of texts asks only that some are drawn.
         /// </summary>
         protected static bool DrawsOnThePanel()
         {

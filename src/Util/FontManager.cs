@@ -47,9 +47,8 @@ namespace BlockMania.Util
 
             stream.Close();
 
-            // The unmanaged memory is freed right after the font is added, while the fonts created
-            // from it are still in use.
-            Marshal.FreeCoTaskMem(ptr);
+            // The unmanaged memory is not freed: the collection reads the font data from it for
+            // as long as the fonts created from it are in use, which is until the program ends.
         }
     }
 }
