@@ -29,7 +29,7 @@ namespace BlockMania.View
 
         internal static void SetBlockByNumber(int number)
         {
-            set_block(BlockTool.CeateBlock(number));
+            set_block(BlockTool.CreateBlock(number));
         }
 
         internal static void SetNextBlock()

@@ -15,7 +15,7 @@ namespace BlockMania.GeneralStates.Screen_02_Play
         /// <summary>
         /// Scratch block: every move is tried on this copy and written back only if it fits.
         /// </summary>
-        private static readonly Block dummyBlock = BlockTool.CeateBlock(0);
+        private static readonly Block dummyBlock = BlockTool.CreateBlock(0);
 
 
         internal static void HandleGameTick(UserInput input, bool isNotRepeating)
@@ -133,7 +133,7 @@ namespace BlockMania.GeneralStates.Screen_02_Play
             if (LocationCheckTool.ZijnAlleBlockTileLocatiesVrijOpHetGamefield(dummyBlock))
             {
                 // A new instance is given to the field so it never shares the scratch block.
-                Block blockToAdd = BlockTool.CeateBlock(0);
+                Block blockToAdd = BlockTool.CreateBlock(0);
 
                 CopyTool.Copy(dummyBlock, blockToAdd);
                 Gamefield.SetBlock(blockToAdd);

@@ -25,7 +25,7 @@ namespace BlockMania.Util.BlockTools
 
         private static readonly Random random = new Random();
 
-        internal static Block CeateBlock(int number)
+        internal static Block CreateBlock(int number)
         {
             Block block = new Block(number);
             block.matrix = SHAPES[number].Select(line => line.Select(c => c == 'X' ? 1 : 0).ToList()).ToList();
@@ -35,7 +35,7 @@ namespace BlockMania.Util.BlockTools
 
         internal static Block CreateRandomBlock()
         {
-            return CeateBlock(random.Next(SHAPES.Length));
+            return CreateBlock(random.Next(SHAPES.Length));
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace BlockMania.Util.BlockTools
         /// </summary>
         internal static Block CreateNextBlock()
         {
-            return CeateBlock((PreviewField.GetBlock().number + 1) % SHAPES.Length);
+            return CreateBlock((PreviewField.GetBlock().number + 1) % SHAPES.Length);
         }
     }
 }
