@@ -34,10 +34,7 @@ namespace BlockMania
         {
             SuspendLayout();
             InitWindow();
-            // This local hides the field, but CreatePanel also assigns the field, so
-            // FormBlockMania_Shown still receives the same panel.
-            Panel panelCenter = CreatePanel();
-            Controls.Add(panelCenter);
+            Controls.Add(CreatePanel());
             ResumeLayout(false);
         }
 

@@ -45,10 +45,8 @@ namespace BlockMania.Util
             this.isChecked = isChecked;
 
             // Determine proportional values.
-            SizeF stringSize_01 = GlobalCanvas.canvas.MeasureString(text_01, font);
-            int w01 = (int) stringSize_01.Width;
-            SizeF stringSize2 = GlobalCanvas.canvas.MeasureString(text_02, font);
-            int w02 = (int) stringSize2.Width;
+            int w01 = (int) GlobalCanvas.canvas.MeasureString(text_01, font).Width;
+            int w02 = (int) GlobalCanvas.canvas.MeasureString(text_02, font).Width;
 
             hasThreeTexts = !string.IsNullOrEmpty(text_03);
 

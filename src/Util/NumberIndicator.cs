@@ -34,8 +34,7 @@ namespace BlockMania.Util
 
             // Determine proportional values.
 
-            SizeF stringSize_01 = GlobalCanvas.canvas.MeasureString(text_01, font);
-            int w01 = (int)stringSize_01.Width;
+            int w01 = (int)GlobalCanvas.canvas.MeasureString(text_01, font).Width;
             // The width is measured from the caption only. A long number can therefore run past
             // the right edge.
             width = w01 + 145;

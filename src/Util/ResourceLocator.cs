@@ -21,8 +21,8 @@ namespace BlockMania.Util
         internal static void ShowEmbeddedResources() // Only for developers, woud not be used by regular user.
         {
             Debug.WriteLine("--- Embedded resources :");
-            string[] qr = ThisExe.GetManifestResourceNames();
-            foreach (string s in qr) Debug.WriteLine($"{s}");
+            string[] resourceNames = ThisExe.GetManifestResourceNames();
+            foreach (string s in resourceNames) Debug.WriteLine($"{s}");
             Debug.WriteLine("---");
         }
 

@@ -44,15 +44,11 @@ namespace BlockMania.Util
 
             // Determine proportional values.
 
-            SizeF stringSize_01 = GlobalCanvas.canvas.MeasureString(text_01, font);
-            int w01 = (int)stringSize_01.Width;
-            int h01 = 0;
+            int w01 = (int)GlobalCanvas.canvas.MeasureString(text_01, font).Width;
             // The first line is 10 pixels below the top of the box, and each further line is
             // SPACER (45 pixels) lower.
             int y1 = y + 10;
-            SizeF stringSize2 = GlobalCanvas.canvas.MeasureString(text_02, font);
-            int w02 = (int)stringSize2.Width;
-            int h02 = 0;
+            int w02 = (int)GlobalCanvas.canvas.MeasureString(text_02, font).Width;
             int y2 = y1 + SPACER;
             hasThreeTexts = !String.IsNullOrEmpty(text_03);
 
@@ -68,18 +64,18 @@ namespace BlockMania.Util
             // pixels, slightly more than SPACER.
             height = hasThreeTexts ? 160 : 110;
             /* Position each text horizontally in the middle of the framework. */
-            h01 = Tools.CalculateXforString(text_01, font, width, x);
-            h02 = Tools.CalculateXforString(text_02, font, width, x);
+            int x1 = Tools.CalculateXforString(text_01, font, width, x);
+            int x2 = Tools.CalculateXforString(text_02, font, width, x);
 
-            label_01 = new TextStatic(text_01, font, GlobalColors.BRUSH_WHITE, h01, y1);
+            label_01 = new TextStatic(text_01, font, GlobalColors.BRUSH_WHITE, x1, y1);
 
-            label_02 = new TextStatic(text_02, font, GlobalColors.BRUSH_YELLOW, h02, y2);
+            label_02 = new TextStatic(text_02, font, GlobalColors.BRUSH_YELLOW, x2, y2);
 
             if (hasThreeTexts)
             {
-                int w03_ = Tools.CalculateXforString(text_03, font, width, x);
+                int x3 = Tools.CalculateXforString(text_03, font, width, x);
                 int y3 = y2 + SPACER;
-                label_03 = new TextStatic(text_03, font, GlobalColors.BRUSH_YELLOW, w03_, y3);
+                label_03 = new TextStatic(text_03, font, GlobalColors.BRUSH_YELLOW, x3, y3);
             }
         }
 
