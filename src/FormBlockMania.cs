@@ -40,12 +40,12 @@ namespace BlockMania
 
         private void InitWindow()
         {
-            Text = "BlockMania";
+            Text = GlobalData.WINDOW_TITLE;
             BackColor = GlobalColors.WINDOW_COLOR;
             // The client area has to be at least 1015x800 so that 50-point text fits. MinimumSize,
             // that client size plus the borders, keeps the user from shrinking the window below that.
-            ClientSize = new Size(1015, 800); // This is the minimum size to use 50 points chars in textSize.
-            MinimumSize = SizeFromClientSize(new Size(1015, 800));
+            ClientSize = new Size(GlobalData.WINDOW_WIDTH, GlobalData.WINDOW_HEIGHT); // This is the minimum size to use 50 points chars in textSize.
+            MinimumSize = SizeFromClientSize(new Size(GlobalData.WINDOW_WIDTH, GlobalData.WINDOW_HEIGHT));
             // With scaling turned off, the pixel coordinates used for drawing stay valid whatever
             // the system DPI.
             AutoScaleMode = AutoScaleMode.None;
@@ -60,7 +60,7 @@ namespace BlockMania
             panelCenter.Name = "panelCenter";
             // 995x780 leaves a 10-pixel border on each side of the 1015x800 client area, which
             // matches the Location of (10, 10).
-            panelCenter.Size = new Size(995, 780); // Size borders of the window.
+            panelCenter.Size = new Size(GlobalData.PANEL_WIDTH, GlobalData.PANEL_HEIGHT); // Size borders of the window.
             // With no anchors, the panel keeps its size and moves proportionally when the window
             // is resized.
             panelCenter.Anchor = AnchorStyles.None;

@@ -35,7 +35,7 @@ namespace BlockMania.Global
         internal const int PANEL_WIDTH = 995;
         internal const int PANEL_HEIGHT = 780;
         /// <summary>
-        /// 20 px of room is added around the panel for the window frame.
+        /// The client area of the window: 10 px of room on each side of the panel.
         /// </summary>
         internal const int WINDOW_WIDTH = PANEL_WIDTH + 20;
         internal const int WINDOW_HEIGHT = PANEL_HEIGHT + 20;
@@ -66,9 +66,6 @@ namespace BlockMania.Global
         internal const int SCORE_LOCATION_X = 575;
         internal const int SCORE_LOCATION_Y = 270;
 
-        /// <summary>
-        /// Not read by ScoreManager, which writes 10 directly in its level-up check.
-        /// </summary>
         internal const int LEVEL_UP_THRESHOLD = 10;
     }
 }

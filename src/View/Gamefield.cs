@@ -29,7 +29,7 @@ namespace BlockMania.View
         {
             // A new array clears the whole field. Every cell starts as 0, meaning empty. A block
             // still falling from an earlier game goes too.
-            grid = new int[20, 10];
+            grid = new int[GlobalData.ROW_COUNT, GlobalData.COL_COUNT];
             block = null;
         }
 
@@ -85,7 +85,8 @@ namespace BlockMania.View
         {
             Brush borderColor = GlobalColors.GAME_FIELD_BORDER_COLOR;
             Brush fillColor = GlobalColors.GAME_FIELD_COLOR;
-            Tools.DrawRectangleWithBorderAndFill(25, 30, 450, 700, 2, borderColor, fillColor);
+            Tools.DrawRectangleWithBorderAndFill(GlobalData.GAME_FIELD_LOCATION_X, GlobalData.GAME_FIELD_LOCATION_Y,
+                GlobalData.GAME_FIELD_WIDTH, GlobalData.GAME_FIELD_HEIGHT, GlobalData.GAME_FIELD_BORDER_WIDTH, borderColor, fillColor);
         }
 
         private static readonly Pen gridPen = new Pen(GlobalColors.GAME_FIELD_GRID_COLOR, 1);
@@ -101,30 +102,30 @@ namespace BlockMania.View
 
         private static void DrawHorizontalGridLines()
         {
-            for (int row = 1; row < 20; row++)
+            for (int row = 1; row < GlobalData.ROW_COUNT; row++)
             {
                 // Each row is 35 pixels high. For example, row 1 gives y = 30 + 35 = 65. Row 0 and
                 // row 20 are left out because the border covers them.
-                int y = 30 + row * 35;
+                int y = GlobalData.GAME_FIELD_LOCATION_Y + row * GlobalData.TILE_HEIGHT;
                 Tools.DrawLineHorizontal(gridPen, 27, y, 446);
             }
         }
 
         private static void DrawVerticalGridLines()
         {
-            for (int col = 1; col < 10; col++)
+            for (int col = 1; col < GlobalData.COL_COUNT; col++)
             {
                 // Each column is 45 pixels wide. For example, column 1 gives x = 25 + 45 = 70.
-                int x = 25 + col * 45;
+                int x = GlobalData.GAME_FIELD_LOCATION_X + col * GlobalData.TILE_WIDTH;
                 Tools.DrawLineVertical(gridPen, x, 32, 696);
             }
         }
 
         private static void DrawPermanentTiles()
         {
-            for (int row = 0; row < 20; row++)
+            for (int row = 0; row < GlobalData.ROW_COUNT; row++)
             {
-                for (int col = 0; col < 10; col++)
+                for (int col = 0; col < GlobalData.COL_COUNT; col++)
                 {
                     int colorCode = grid[row, col];
                     // Only non-zero values hold a tile. A value of 0 is an empty cell.
@@ -135,9 +136,9 @@ namespace BlockMania.View
 
         private static void DrawTile(int row, int col, int colorCode)
         {
-            int x = col * 45 + 25;
-            int y = row * 35 + 30;
-            Tools.DrawTile(x, y, 45, 35, colorCode);
+            int x = col * GlobalData.TILE_WIDTH + GlobalData.GAME_FIELD_LOCATION_X;
+            int y = row * GlobalData.TILE_HEIGHT + GlobalData.GAME_FIELD_LOCATION_Y;
+            Tools.DrawTile(x, y, GlobalData.TILE_WIDTH, GlobalData.TILE_HEIGHT, colorCode);
         }
 
         private static void DrawBlockTiles()

@@ -44,8 +44,8 @@ namespace BlockMania.View
             // The block is centred in the 175-pixel box. For example, a width of 105 gives
             // floor(70 / 2.0) = 35. If the block is wider than the box, the offset becomes
             // negative.
-            offsetLeft = (int)Math.Floor((175 - block.widthInPixels) / 2.0);
-            offsetTop = (int)Math.Floor((100 - block.heightInPixels) / 2.0);
+            offsetLeft = (int)Math.Floor((GlobalData.PREVIEW_FIELD_WIDTH - block.widthInPixels) / 2.0);
+            offsetTop = (int)Math.Floor((GlobalData.PREVIEW_FIELD_HEIGHT - block.heightInPixels) / 2.0);
 
         }
 
@@ -65,7 +65,8 @@ namespace BlockMania.View
             title.HandleGameTick();
             Brush borderColor = GlobalColors.GAME_FIELD_BORDER_COLOR;
             Brush fillColor = GlobalColors.GAME_FIELD_COLOR;
-            Tools.DrawRectangleWithBorderAndFill(605, 110, 175, 100, 2, borderColor, fillColor);
+            Tools.DrawRectangleWithBorderAndFill(GlobalData.PREVIEW_FIELD_LOCATION_X, GlobalData.PREVIEW_FIELD_LOCATION_Y,
+                GlobalData.PREVIEW_FIELD_WIDTH, GlobalData.PREVIEW_FIELD_HEIGHT, 2, borderColor, fillColor);
         }
 
         /// <summary>
@@ -81,9 +82,9 @@ namespace BlockMania.View
 
         private static void DrawTile(Tile tile)
         {
-            int x = tile.col * 35 + 605 + offsetLeft;
-            int y = tile.row * 25 + 110 + offsetTop;
-            Tools.DrawTile(x, y, 35, 25, block.colorCode);
+            int x = tile.col * GlobalData.PREVIEW_TILE_WIDTH + GlobalData.PREVIEW_FIELD_LOCATION_X + offsetLeft;
+            int y = tile.row * GlobalData.PREVIEW_TILE_HEIGHT + GlobalData.PREVIEW_FIELD_LOCATION_Y + offsetTop;
+            Tools.DrawTile(x, y, GlobalData.PREVIEW_TILE_WIDTH, GlobalData.PREVIEW_TILE_HEIGHT, block.colorCode);
         }
     }
 }

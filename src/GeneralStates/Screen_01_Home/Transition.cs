@@ -56,7 +56,7 @@ namespace BlockMania.GeneralStates.Screen_01_Home
 
             // At -1 the blinds are fully gone; the negative height is drawn on this tick before
             // the switch.
-            if (transitionStep < 0)
+            if (transitionStep < TRANSITION_STEP_MIN)
             {
                 Screen_2_Play.SwitchToNormalState();
                 Screen_3_Settings.SwitchToNormalState();

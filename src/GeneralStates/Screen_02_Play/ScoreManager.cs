@@ -32,7 +32,7 @@ namespace BlockMania.GeneralStates.Screen_02_Play
         {
             // Each label sits 35 px above its number, and each pair is 120 px below the one before
             // it.
-            int y = 270;
+            int y = GlobalData.SCORE_LOCATION_Y;
 
             Font smallFont = FontManager.font_40;
             Font largeFont = FontManager.font_50;
@@ -113,10 +113,10 @@ namespace BlockMania.GeneralStates.Screen_02_Play
         {
             // At most one level per clear; with 4 rows per clear, rowsTemp may stay at 10 or more
             // until the next clear.
-            if (SettingStorage.levelUp && (rowsTemp >= 10))
+            if (SettingStorage.levelUp && (rowsTemp >= GlobalData.LEVEL_UP_THRESHOLD))
             {
                 BlockSpeed.Increase();
-                rowsTemp -= 10;
+                rowsTemp -= GlobalData.LEVEL_UP_THRESHOLD;
             }
         }
 
