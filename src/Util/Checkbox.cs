@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using BlockMania.Global;
-using Bitmap = System.Drawing.Bitmap;
-using Graphics = System.Drawing.Graphics;
 
 namespace BlockMania.Util
 {

@@ -4,9 +4,6 @@ using System.Drawing.Text;
 using System.IO;
 using System.Runtime.InteropServices;
 using BlockMania.Global;
-using Bitmap = System.Drawing.Bitmap;
-using Graphics = System.Drawing.Graphics;
-using PrivateFontCollection = System.Drawing.Text.PrivateFontCollection;
 
 namespace BlockMania.Util
 {

@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using BlockMania.Global;
-using Bitmap = System.Drawing.Bitmap;
-using Graphics = System.Drawing.Graphics;
 
 namespace BlockMania.Util
 {

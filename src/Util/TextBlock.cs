@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BlockMania.Global;
-using Bitmap = System.Drawing.Bitmap;
-using Graphics = System.Drawing.Graphics;
 
 namespace BlockMania.Util
 {

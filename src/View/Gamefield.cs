@@ -3,7 +3,6 @@ using System.Drawing;
 using BlockMania.GeneralStates.Screen_03_Settings;
 using BlockMania.Global;
 using BlockMania.Util;
-using Graphics = System.Drawing.Graphics;
 
 namespace BlockMania.View
 {

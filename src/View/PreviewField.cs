@@ -3,8 +3,6 @@ using System.Drawing;
 using BlockMania.Global;
 using BlockMania.Util;
 using BlockMania.Util.BlockTools;
-using Bitmap = System.Drawing.Bitmap;
-using Graphics = System.Drawing.Graphics;
 using Math = System.Math;
 
 namespace BlockMania.View
